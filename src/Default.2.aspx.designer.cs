@@ -1,0 +1,5 @@
+public partial class Tool
+{
+    protected Module_Tool_ToolLeftLayout ToolLeftLayout;
+    protected global::System.Web.UI.WebControls.Literal ltrMessage;
+}
