@@ -1,3 +1,4 @@
+namespace TramBTS {
 public partial class Http404ErrorPage {
     
 
@@ -9,4 +10,5 @@ public partial class Http404ErrorPage {
     /// Để thay đổi, hãy di chuyển khai báo trường từ tệp thiết kế sang tệp mã phía sau.
     /// </remarks>
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
 }

@@ -33,7 +33,7 @@ namespace TramBTS
             {
                 var thongTinChoChiTiet = new ThongTinChoChiTiet();
                 var lstThongTinChoChiTiet = thongTinChoChiTiet.GetThongTinChoChiTiet(thongTinChoes);
-                return Common.ReturnJson(lstThongTinChoChiTiet);
+                return global::Common.ReturnJson(lstThongTinChoChiTiet);
             }
             return "";
         }
@@ -46,7 +46,7 @@ namespace TramBTS
                 var cho = _thongTinChoModel.GetByFid(int.Parse(ogr_fid));
                 if (cho != null)
                 {
-                    return Common.ReturnJson(cho);
+                    return global::Common.ReturnJson(cho);
                 }
             }
             return "";

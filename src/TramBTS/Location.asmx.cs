@@ -43,7 +43,7 @@ namespace TramBTS
                     break;
             }
 
-            return  Common.ReturnJson(lstVung);
+            return  global::Common.ReturnJson(lstVung);
         }
     }
 }
