@@ -51,13 +51,52 @@ namespace QLC.Tests
         /// </summary>
         public static List<string> Options(string html, string id)
         {
-            string select = Regex.Match(html, "<select[^>]*id=\"[^\"]*" + id + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
+            string select = Regex.Match(html, "<select[^>]*id=\"" + id + "\"[^>]*>(.*?)</select>", RegexOptions.Singleline).Groups[1].Value;
             List<string> options = new List<string>();
             foreach (Match m in Regex.Matches(select, "<option[^>]*value=\"([^\"]*)\"[^>]*>([^<]*)</option>"))
             {
                 options.Add(m.Groups[1].Value + ":" + System.Net.WebUtility.HtmlDecode(m.Groups[2].Value));
             }
             return options;
+        }
+
+        /// <summary>
+        /// The arguments of CapNhatDiem.asmx/CapNhatThongTinCho for a market with these codes; code 1
+        /// in the other lists, zero numbers, no marks.
+        /// </summary>
+        public static Dictionary<string, object> Cho(int ogrFid, string ten, string tinh, string huyen, string xa, string hang)
+        {
+            Dictionary<string, object> args = new Dictionary<string, object>();
+            foreach (string name in ("txtCho_DienThoai txtCho_Fax txtCho_Email txtCho_Duong txtCho_ToaDo cboCho_QuyDinhVSATTP cboCho_NamCaiTao "
+                + "txtCho_LanhDaoQuanLy_HoTen txtCho_DonViKhaiThac_TenDonVi txtCho_DonViKhaiThac_TenLanhDao txtCho_DonViKhaiThac_DiaChi").Split(' '))
+            {
+                args[name] = "";
+            }
+            foreach (string name in ("txtCho_DienTich_SuDung_CoMaiChe txtCho_DienTich_SuDung_KhongCoMaiChe txtCho_DienTich_MoRong txtCho_KiOt_CoMaiChe "
+                + "txtCho_KiOt_KhongCoMaiChe txtCho_SoHoKd_CoMaiChe txtCho_SoHoKd_KhongCoMaiChe txtCho_DienTichBinhQuan txtCho_TongVon_XdBanDau "
+                + "txtCho_TongVon_NangCapSuaChua txtCho_TongSoCanBo_SauDh txtCho_TongSoCanBo_Dh txtCho_TongSoCanBo_Cd txtCho_TongSoCanBo_Tc txtCho_TongSoCanBo_Pt").Split(' '))
+            {
+                args[name] = "0";
+            }
+            foreach (string name in ("ckCho_CongTrinh_KhuVeSinh ckCho_CongTrinh_ThuGomXl ckCho_CongTrinh_BaiDeXe ckCho_CongTrinh_PhuongAnPCCC ckCho_CongTrinh_NguonNuocSach "
+                + "ckCho_MatHang_TongHop ckCho_MatHang_NongSan ckCho_MatHang_ThuyHaiSan ckCho_MatHang_MayMac ckCho_MatHang_DienMay ckCho_MatHang_Khac "
+                + "ckCho_DichVuHoTro_BocXep ckCho_DichVuHoTro_ChoThueKho ckCho_DichVuHoTro_TaiChinh ckCho_DichVuHoTro_ThongTin ckCho_DichVuHoTro_DoLuongKtra ckCho_DichVuHoTro_Khac").Split(' '))
+            {
+                args[name] = false;
+            }
+            foreach (string name in ("cboCho_VungKinhTe cboCho_KhuVuc cboCho_LoaiHinh cboCho_TinhChatXd cboCho_ThoiGianHd cboCho_PhamViHd cboCho_DonViQl "
+                + "cboCho_LanhDaoQuanLy_ChucVu cboCho_DonViKhaiThac_MaDonVi").Split(' '))
+            {
+                args[name] = "1";
+            }
+            args["txtCho_Ten"] = ten;
+            args["cboCho_Tinh"] = tinh;
+            args["cboCho_Huyen"] = huyen;
+            args["cboCho_Xa"] = xa;
+            args["cboCho_Hang"] = hang;
+            args["cboCho_NamHoatDong"] = "2000";
+            args["ogr_fid"] = ogrFid.ToString();
+            return args;
         }
     }
 }

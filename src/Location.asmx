@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="TramBTS.Location" CodeBehind="TramBTS/Location.asmx.cs" %>
