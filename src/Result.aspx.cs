@@ -39,8 +39,10 @@ public partial class Export : System.Web.UI.Page
                                                                 donViQl,
                                                                 quyDinhVsattp);
 
-        // Turns the market records into detail rows for the report.
+        // Turns the market records into detail rows, shown in the grid.
         ThongTinChoChiTiet rpMarket = new ThongTinChoChiTiet();
         IEnumerable<ThongTinChoChiTiet> listItemExport = rpMarket.GetThongTinChoChiTiet(listMarket);
+        grdThongTinCho.DataSource = listItemExport;
+        grdThongTinCho.DataBind();
     }
 }

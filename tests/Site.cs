@@ -47,6 +47,19 @@ namespace QLC.Tests
         }
 
         /// <summary>
+        /// Posts the page back as a browser would: its hidden fields with these fields.
+        /// </summary>
+        public static string PostBack(string url, string html, Dictionary<string, string> fields)
+        {
+            Dictionary<string, string> form = HiddenFields(html);
+            foreach (KeyValuePair<string, string> field in fields)
+            {
+                form[field.Key] = field.Value;
+            }
+            return Client.PostAsync(url, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>
         /// The options of a select, as value:text pairs.
         /// </summary>
         public static List<string> Options(string html, string id)
