@@ -98,13 +98,12 @@ public partial class Tool_InportExecl : System.Web.UI.Page
             cmd.Connection = con;
             con.Open();
             DataTable dtExcelSchema = con.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
+            string sheetName = dtExcelSchema.Rows[0]["TABLE_NAME"].ToString();
             con.Close();
 
             //Read Data from First Sheet
             con.Open();
-            // Data is always read from the sheet named "Sheet1", whatever the workbook's first
-            // sheet is called.
-            cmd.CommandText = "SELECT * From [Sheet1$]";
+            cmd.CommandText = "SELECT * From [" + sheetName + "]";
             oda.SelectCommand = cmd;
             oda.Fill(dt);
             con.Close();
