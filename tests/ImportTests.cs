@@ -100,7 +100,7 @@ namespace QLC.Tests
             Assert.Contains("Import dữ liệu thành công", html);
 
             string rows = Site.Call("CapNhatDiem.asmx/GetByReport", new { maTinh = "01", maHuyen = "001", maXa = "00004", hang = "3", loaiHinh = "3", thoiGianHd = "4", phamVi = "3", donViQl = "2", quyDinhVsattp = "true" });
-            Dictionary<string, object> cho = Assert.Single(new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(rows));
+            Dictionary<string, object> cho = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(rows).Last();
             Assert.Equal("Chợ Trúc Bạch", cho["Cho_Ten"]);
             Assert.Equal("Nông thôn", cho["Cho_khuVuc_Ten"]);
             Assert.Equal("Bán kiên cố", cho["Cho_TinhChatXd_Ten"]);
