@@ -9,9 +9,12 @@ namespace QLC.Tests
         [Fact]
         public void DefaultRedirectsToTheSearchPage()
         {
-            HttpResponseMessage response = Site.Client.GetAsync("Default.aspx").Result;
-            Assert.Equal(HttpStatusCode.Found, response.StatusCode);
-            Assert.Equal("/QLC/Index.aspx", response.Headers.Location.OriginalString);
+            foreach (string url in new[] { "Default.aspx", "" })
+            {
+                HttpResponseMessage response = Site.Client.GetAsync(url).Result;
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                Assert.Equal("/QLC/Index.aspx", response.Headers.Location.OriginalString);
+            }
         }
 
         [Fact]
