@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Starts the site at http://127.0.0.1:8080/QLC/: PostgreSQL, the database qlc when absent
+# Starts the site at http://127.0.0.1:8080/QLC/: installs what is missing (mono, its FastCGI
+# server, nginx), then PostgreSQL, the database qlc when absent
 # (src/App_Data/schema.sql), the build, mono's FastCGI server and nginx.
 # "bash scripts/start.sh stop" stops the site.
 set -euo pipefail
@@ -11,6 +12,10 @@ if [ -f $run/nginx.pid ]; then nginx -p $run/ -c $root/scripts/nginx.conf -s sto
 if [ -f $run/mono.pid ]; then kill "$(cat $run/mono.pid)" 2>/dev/null || true; rm -f $run/mono.pid; fi
 [ "${1:-}" = stop ] && exit 0
 
+if ! command -v mono > /dev/null || ! command -v fastcgi-mono-server4 > /dev/null || ! command -v nginx > /dev/null; then
+    apt-get update -q
+    DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-complete mono-fastcgi-server4 nginx-light
+fi
 service postgresql start
 if [ -z "$(su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname = 'qlc'\"")" ]; then
     su postgres -c "psql -q -v ON_ERROR_STOP=1" <<'SQL'
