@@ -93,9 +93,10 @@ namespace QLC.Tests
                 { 16, "x" }, { 19, "x" }, { 22, "x" }, { 25, "x" }, { 30, "x" }, { 33, "x" }, { 34, 120.5 }, { 41, 1995.0 }, { 49, "x" },
                 { 59, "x" }, { 71, "2" }, { 76, "x" }, { 81, 3.0 }, { 85, "" }
             };
+            Dictionary<int, object> noCoordinates = new Dictionary<int, object> { { 1, "Chợ Phúc Xá" }, { 5, "01" }, { 6, "001" }, { 7, "00001" }, { 14, "x" }, { 85, "" } };
             Dictionary<int, object> rejected = new Dictionary<int, object> { { 1, "Chợ không tọa độ" }, { 12, "abc" }, { 85, "" } };
-            string html = Upload("cho.xlsx", Workbook(good, rejected));
-            Assert.Contains("<span id=\"total_sucess\">1</span>", html);
+            string html = Upload("cho.xlsx", Workbook(good, noCoordinates, rejected));
+            Assert.Contains("<span id=\"total_sucess\">2</span>", html);
             Assert.Contains("<span id=\"total_erro\">1</span>", html);
             Assert.Contains("Import dữ liệu thành công", html);
 
@@ -111,6 +112,12 @@ namespace QLC.Tests
             Assert.Equal(true, cho["Cho_MatHangChuYeu_NongSanTp"]);
             Assert.Null(cho["Cho_KiOt_CoMaiChe"]);
             Assert.Equal(3, cho["Cho_TongSoCanBo_SauDh"]);
+
+            rows = Site.Call("CapNhatDiem.asmx/GetByReport", new { maTinh = "01", maHuyen = "001", maXa = "00001", hang = "1", loaiHinh = "", thoiGianHd = "", phamVi = "", donViQl = "", quyDinhVsattp = "" });
+            cho = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(rows).Last();
+            Assert.Equal("Chợ Phúc Xá", cho["Cho_Ten"]);
+            Assert.Equal("Phường Phúc Xá", cho["Cho_Xa_Ten"]);
+            Assert.Equal("Hạng 1", cho["Cho_Hang_Ten"]);
         }
 
         [Fact]

@@ -35,8 +35,8 @@ CREATE TABLE xa (
 CREATE TABLE diem_cho (
     ogr_fid serial PRIMARY KEY,
     ten text,
-    kinh_do double precision NOT NULL,
-    vi_do double precision NOT NULL
+    kinh_do double precision,
+    vi_do double precision
 );
 
 -- Markets (Module.DAO.Cho_ThongTin); columns are its members, lower-cased.

@@ -84,18 +84,22 @@ namespace Module.MODEL
 
         /// <summary>
         /// Adds the map point of an import sheet row (name in column 1, longitude and latitude in
-        /// columns 12 and 13); returns its ogr_fid, or -1 when the coordinates are not numbers.
+        /// columns 12 and 13, stored as NULL when they are not numbers); returns its ogr_fid, or -1
+        /// when it cannot be stored.
         /// </summary>
         public int AddCho(DataRow row)
         {
             ConverFromDatatable conver = new ConverFromDatatable();
             double? kinhDo = conver.convertDouble(row[12].ToString());
             double? viDo = conver.convertDouble(row[13].ToString());
-            if (kinhDo == null || viDo == null)
+            try
+            {
+                return (int)Db.Scalar("INSERT INTO diem_cho (ten, kinh_do, vi_do) VALUES (@p0, @p1, @p2) RETURNING ogr_fid", row[1].ToString(), kinhDo, viDo);
+            }
+            catch (NpgsqlException)
             {
                 return -1;
             }
-            return (int)Db.Scalar("INSERT INTO diem_cho (ten, kinh_do, vi_do) VALUES (@p0, @p1, @p2) RETURNING ogr_fid", row[1].ToString(), kinhDo, viDo);
         }
 
         public void DeleteCho(int ogr_fid)
