@@ -16,6 +16,8 @@ if ! command -v mono > /dev/null || ! command -v fastcgi-mono-server4 > /dev/nul
     apt-get update -q
     DEBIAN_FRONTEND=noninteractive apt-get install -y -q mono-complete mono-fastcgi-server4 nginx-light
 fi
+# A lock file left by a PostgreSQL that no longer runs stops it from starting when its pid is reused.
+pgrep -x postgres > /dev/null || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start
 if [ -z "$(su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname = 'qlc'\"")" ]; then
     su postgres -c "psql -q -v ON_ERROR_STOP=1" <<'SQL'

@@ -4,6 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/start.sh stop
+pgrep -x postgres > /dev/null || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start
 su postgres -c "dropdb --if-exists --force qlc"
 bash scripts/start.sh
