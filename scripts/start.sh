@@ -32,7 +32,7 @@ setsid fastcgi-mono-server4 /applications=/QLC:$root/src/ /socket=tcp:127.0.0.1:
 echo $! > $run/mono.pid
 nginx -p $run/ -c $root/scripts/nginx.conf
 for i in $(seq 120); do
-    if curl -s -o /dev/null http://127.0.0.1:8080/QLC/Http404ErrorPage.aspx; then
+    if curl -sf -o /dev/null http://127.0.0.1:8080/QLC/Http404ErrorPage.aspx; then
         echo "The site is up at http://127.0.0.1:8080/QLC/"
         exit 0
     fi
