@@ -131,12 +131,10 @@ public partial class Tool_InportExecl : System.Web.UI.Page
             if (i > 5)
             {
                 // Because && binds tighter than ||, a row is accepted when columns 12 and 13 are
-                // both numeric, or when column 7 is not empty.
-                if (converMarket.isNotNullAndNumber(dt.Rows[i][12].ToString()) && converMarket.isNotNullAndNumber(dt.Rows[i][13].ToString()) || !string.IsNullOrEmpty(dt.Rows[i][7].ToString()))
+                // both numeric, or when column 7 is not empty; it counts as a success once
+                // insertMarket has stored it.
+                if ((converMarket.isNotNullAndNumber(dt.Rows[i][12].ToString()) && converMarket.isNotNullAndNumber(dt.Rows[i][13].ToString()) || !string.IsNullOrEmpty(dt.Rows[i][7].ToString())) && insertMarket(dt.Rows[i]))
                 {
-                    // A row counts as a success once it passes the check, whatever insertMarket
-                    // returns.
-                    insertMarket(dt.Rows[i]);
                     //insert success
                     total_sus++;
                 }
@@ -164,9 +162,10 @@ public partial class Tool_InportExecl : System.Web.UI.Page
 
     /// <summary>
     /// Stores one sheet row in two steps. AddCho runs first and returns an id, with -1 meaning
-    /// failure. That id is then stored as ogr_fid on the detail record.
+    /// failure. That id is then stored as ogr_fid on the detail record. Returns whether both
+    /// records were stored.
     /// </summary>
-    private void insertMarket(DataRow row)
+    private bool insertMarket(DataRow row)
     {        
         ThongTinChoModel model = new ThongTinChoModel();
         ConverFromDatatable converMarket = new ConverFromDatatable();
@@ -245,11 +244,13 @@ public partial class Tool_InportExecl : System.Web.UI.Page
                 ogr_fid = id_cho_ogr
             });
 
-            // Once the detail record is added, the record created by AddCho is deleted by its id.
-            if (id_cho != -1)
+            // When the detail record cannot be added, the record created by AddCho is deleted by its id.
+            if (id_cho == -1)
             {
                 model.DeleteCho(id_cho_ogr);
             }
+            return id_cho != -1;
         }       
+        return false;
     }   
 }

@@ -9,6 +9,7 @@ using System.Security;
 using System.Text;
 using System.Web.Script.Serialization;
 using Module.Common;
+using Npgsql;
 using Xunit;
 
 namespace QLC.Tests
@@ -112,6 +113,13 @@ namespace QLC.Tests
             Assert.Equal(true, cho["Cho_MatHangChuYeu_NongSanTp"]);
             Assert.Null(cho["Cho_KiOt_CoMaiChe"]);
             Assert.Equal(3, cho["Cho_TongSoCanBo_SauDh"]);
+            using (NpgsqlConnection con = new NpgsqlConnection("Host=127.0.0.1;Database=qlc;Username=qlc;Password=qlc"))
+            using (NpgsqlCommand mapPoints = new NpgsqlCommand("SELECT count(*) FROM diem_cho WHERE ogr_fid = @p0", con))
+            {
+                con.Open();
+                mapPoints.Parameters.AddWithValue("p0", cho["ogr_fid"]);
+                Assert.Equal(1L, mapPoints.ExecuteScalar());
+            }
 
             rows = Site.Call("CapNhatDiem.asmx/GetByReport", new { maTinh = "01", maHuyen = "001", maXa = "00001", hang = "1", loaiHinh = "", thoiGianHd = "", phamVi = "", donViQl = "", quyDinhVsattp = "" });
             cho = new JavaScriptSerializer().Deserialize<List<Dictionary<string, object>>>(rows).Last();
