@@ -52,6 +52,10 @@ namespace QLC.Tests
             cho["txtCho_Ten"] = "Chợ Hàn mới";
             cho["cboCho_QuyDinhVSATTP"] = "true";
             cho["cboCho_NamCaiTao"] = "2015";
+            cho["txtCho_DienTich_MoRong"] = "";
+            cho["txtCho_KiOt_CoMaiChe"] = "";
+            cho["txtCho_TongVon_XdBanDau"] = "";
+            cho["txtCho_DienTichBinhQuan"] = "12.3";
             Assert.Equal(choId, int.Parse(Site.Call("CapNhatDiem.asmx/CapNhatThongTinCho", cho)));
 
             Dictionary<string, object> stored = Json.Deserialize<Dictionary<string, object>>(Site.Call("CapNhatDiem.asmx/ThongTinChoByFid", new { ogr_fid = "700001" }));
@@ -59,6 +63,10 @@ namespace QLC.Tests
             Assert.Equal("Chợ Hàn mới", stored["Cho_Ten"]);
             Assert.Equal(true, stored["Cho_QuyDinhVSATTP"]);
             Assert.Equal(2015, stored["Cho_NamCaiTao"]);
+            Assert.Null(stored["Cho_DienTich_MoRong"]);
+            Assert.Null(stored["Cho_KiOt_CoMaiChe"]);
+            Assert.Null(stored["Cho_TongVon_XdBanDau"]);
+            Assert.Equal(12.3m, stored["Cho_DienTichBinhQuan"]);
         }
 
         [Fact]
