@@ -34,12 +34,9 @@ public partial class Tool_InportExecl : System.Web.UI.Page
 
         if (FileUpload1.HasFile)
         {
-            // The timestamp prefix keeps two uploads of the same file name apart. The "hh" format
-            // is a 12-hour clock, so morning and afternoon uploads at the same clock time share a
-            // prefix.
-            string fileName = DateTime.Now.ToString("yyyyMMddhhmmss") + "_" + Path.GetFileName(FileUpload1.PostedFile.FileName);
-            string extension = Path.GetExtension(FileUpload1.PostedFile.FileName);
-            // The extension check is case-sensitive, so ".XLS" is rejected.
+            // The timestamp prefix (24-hour clock) keeps two uploads of the same file name apart.
+            string fileName = DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + Path.GetFileName(FileUpload1.PostedFile.FileName);
+            string extension = Path.GetExtension(FileUpload1.PostedFile.FileName).ToLowerInvariant();
             if (extension != ".xls" && extension != ".xlsx")
             {
                 messager_input_err.Text = "Import file không đúng định dạng";
@@ -96,17 +93,23 @@ public partial class Tool_InportExecl : System.Web.UI.Page
             OleDbDataAdapter oda = new OleDbDataAdapter();
             DataTable dt = new DataTable();
             cmd.Connection = con;
-            con.Open();
-            DataTable dtExcelSchema = con.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
-            string sheetName = dtExcelSchema.Rows[0]["TABLE_NAME"].ToString();
-            con.Close();
+            try
+            {
+                con.Open();
+                DataTable dtExcelSchema = con.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, null);
+                string sheetName = dtExcelSchema.Rows[0]["TABLE_NAME"].ToString();
+                con.Close();
 
-            //Read Data from First Sheet
-            con.Open();
-            cmd.CommandText = "SELECT * From [" + sheetName + "]";
-            oda.SelectCommand = cmd;
-            oda.Fill(dt);
-            con.Close();
+                //Read Data from First Sheet
+                con.Open();
+                cmd.CommandText = "SELECT * From [" + sheetName + "]";
+                oda.SelectCommand = cmd;
+                oda.Fill(dt);
+            }
+            finally
+            {
+                con.Close();
+            }
             InsertExcelToDB(dt);
         }
     }
@@ -117,11 +120,11 @@ public partial class Tool_InportExecl : System.Web.UI.Page
         int total_sus = 0;
         int total_err = 0;
         // The report template holds header rows, so 5 or fewer data rows means the file has no
-        // records. The loop below still runs and then sets the error message.
+        // records.
         if (dt.Rows.Count <= 5)
         {
-            messager_input_sus.Text = "File import không có dữ liệu";
-            messager_input_sus.Visible = true;
+            messager_input_err.Text = "File import không có dữ liệu";
+            messager_input_err.Visible = true;
         }
 
         for (int i = 0; i < dt.Rows.Count; i++)
@@ -153,7 +156,7 @@ public partial class Tool_InportExecl : System.Web.UI.Page
             messager_input_sus.Text = "Import dữ liệu thành công";
             messager_input_sus.Visible = true;
         }
-        else
+        else if (dt.Rows.Count > 5)
         {
             messager_input_err.Text = "Không import được dữ liệu";
             messager_input_err.Visible = true;
