@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.Master" Inherits="ReportMain" CodeBehind="Main.aspx.cs" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.Master" Inherits="ReportMain" CodeBehind="ReportMain.aspx.cs" %>
 <%@ Register Src="~/Module/Report/ReportLeftLayout.ascx" TagPrefix="uc" TagName="ReportLeftLayout" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder" runat="server">
     <uc:ReportLeftLayout ID="ReportLeftLayout" runat="server" />

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.Master" Inherits="Tool" CodeBehind="Default.2.aspx.cs" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.Master" Inherits="Tool" CodeBehind="Tool.aspx.cs" %>
 <%@ Register Src="~/Module/Tool/ToolLeftLayout.ascx" TagPrefix="uc" TagName="ToolLeftLayout" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder" runat="server">
     <uc:ToolLeftLayout ID="ToolLeftLayout" runat="server" />
