@@ -1,4 +1,4 @@
-<%@ Control Language="C#" Inherits="Module_Map_DiemChoDialog" CodeBehind="../../DiemChoDialog.ascx.cs" %>
+<%@ Control Language="C#" Inherits="Module_Map_DiemChoDialog" CodeBehind="DiemChoDialog.ascx.cs" %>
 <%-- The market dialog: each field's id is the name of its parameter of CapNhatDiem.asmx/CapNhatThongTinCho. --%>
 <fieldset id="dlgCho">
     <legend>Thông tin chợ</legend>
