@@ -20,7 +20,7 @@ namespace TramBTS.Common
             foreach (var item in lstMenu)
             {
                 // The match is case-insensitive, so "/report.aspx" still marks "/Report.aspx".
-                string curren = item.Url.ToLower() == path.ToLower() ? "nbdl current" : "";
+                string current = item.Url.ToLower() == path.ToLower() ? "nbdl current" : "";
 
                 // Any path under the report section highlights every report menu item, not only
                 // the exact page.
@@ -28,7 +28,7 @@ namespace TramBTS.Common
                 {
                     if (item.Url.Contains("/Report"))
                     {
-                        curren = "nbdl current";
+                        current = "nbdl current";
                     }
                 }
 
@@ -36,14 +36,14 @@ namespace TramBTS.Common
                 {
                     if (item.Url.Contains("/Tool"))
                     {
-                        curren = "nbdl current";
+                        current = "nbdl current";
                     }
                 }
 
                 // Links are prefixed with the AliasUrl setting so the site works under a virtual
                 // directory.
                 string url = string.Format("{0}{1}", ConfigurationManager.AppSettings["AliasUrl"], item.Url);
-                strLstMenu += "<li><a href=\"" + url + "\" class=\"" + curren + "\">" + item.MenuName + "</a></li>";
+                strLstMenu += "<li><a href=\"" + url + "\" class=\"" + current + "\">" + item.MenuName + "</a></li>";
             }
 
             return strLstMenu;
