@@ -27,8 +27,7 @@ namespace TramBTS
         [WebMethod(EnableSession = true)]
         public string GetByReport(string maTinh, string maHuyen, string maXa, string hang, string loaiHinh, string thoiGianHd, string phamVi, string donViQl, string quyDinhVsattp)
         {
-            var _tte = new ThongTinChoModel();
-            var thongTinChoes = _tte.GetByReport(maTinh, maHuyen, maXa, hang, loaiHinh, thoiGianHd, phamVi, donViQl, quyDinhVsattp).ToList();
+            var thongTinChoes = _thongTinChoModel.GetByReport(maTinh, maHuyen, maXa, hang, loaiHinh, thoiGianHd, phamVi, donViQl, quyDinhVsattp).ToList();
             if (thongTinChoes.Any())
             {
                 var thongTinChoChiTiet = new ThongTinChoChiTiet();
@@ -363,8 +362,7 @@ namespace TramBTS
             string cboCho_DonViKhaiThac_MaDonVi, string txtCho_DonViKhaiThac_TenDonVi, string txtCho_DonViKhaiThac_TenLanhDao,
             string txtCho_DonViKhaiThac_DiaChi, string ogr_fid)
         {
-            Cho_ThongTin cho = null;
-            cho = _thongTinChoModel.GetByFid(int.Parse(ogr_fid)) ?? new Cho_ThongTin();
+            Cho_ThongTin cho = _thongTinChoModel.GetByFid(int.Parse(ogr_fid)) ?? new Cho_ThongTin();
 
             #region info
             cho.Cho_Ten = txtCho_Ten;
@@ -435,7 +433,7 @@ namespace TramBTS
             #endregion
 
             _thongTinChoModel.Add(cho);
-            return (cho.ChoId.ToString(CultureInfo.InvariantCulture));
+            return cho.ChoId.ToString(CultureInfo.InvariantCulture);
         }
     }
 }

@@ -35,11 +35,11 @@ namespace TramBTS
             {
                 case "1":
                     var districts = _districtModel.GetByProId(code2004);
-                    lstVung.AddRange(districts.Select(item => new Vung { Code2004 = item.code_2004, Name = item.name_vn }).ToList());
+                    lstVung.AddRange(districts.Select(item => new Vung { Code2004 = item.code_2004, Name = item.name_vn }));
                     break;
                 case "2":
                     var communes = _communeModel.GetByDisId(code2004);
-                    lstVung.AddRange(communes.Select(item => new Vung { Code2004 = item.code_2004, Name = item.name_vn }).ToList());
+                    lstVung.AddRange(communes.Select(item => new Vung { Code2004 = item.code_2004, Name = item.name_vn }));
                     break;
             }
 
