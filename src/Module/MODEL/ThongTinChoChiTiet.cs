@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -32,6 +33,20 @@ namespace Module.MODEL
         }
 
         /// <summary>
+        /// The items under one code, loaded once per code for the whole call.
+        /// </summary>
+        private static List<Item> Under(Dictionary<string, List<Item>> loaded, string code, Func<string, IEnumerable<Item>> load)
+        {
+            List<Item> items;
+            if (!loaded.TryGetValue(code ?? "", out items))
+            {
+                items = load(code).ToList();
+                loaded[code ?? ""] = items;
+            }
+            return items;
+        }
+
+        /// <summary>
         /// One detail row per market, in order.
         /// </summary>
         public IEnumerable<ThongTinChoChiTiet> GetThongTinChoChiTiet(IEnumerable<Cho_ThongTin> markets)
@@ -48,6 +63,9 @@ namespace Module.MODEL
             List<Item> donViKhaiThac = new DonViKhaiThac().GetAll().ToList();
             List<Item> tinh = new ProvinceModel().GetAll().Select(p => new Item { Value = p.code_2004, Text = p.name_vn }).ToList();
 
+            Dictionary<string, List<Item>> huyen = new Dictionary<string, List<Item>>();
+            Dictionary<string, List<Item>> xa = new Dictionary<string, List<Item>>();
+
             List<ThongTinChoChiTiet> list = new List<ThongTinChoChiTiet>();
             foreach (Cho_ThongTin cho in markets)
             {
@@ -59,8 +77,8 @@ namespace Module.MODEL
                 chiTiet.Cho_VungKinhTe_Ten = Ten(vungKinhTe, cho.Cho_VungKinhTe);
                 chiTiet.Cho_khuVuc_Ten = Ten(khuVuc, cho.Cho_KhuVuc);
                 chiTiet.Cho_Tinh_Ten = Ten(tinh, cho.Cho_Tinh);
-                chiTiet.Cho_Huyen_Ten = Ten(new DistrictModel().GetByProId(cho.Cho_Tinh).Select(d => new Item { Value = d.code_2004, Text = d.name_vn }), cho.Cho_Huyen);
-                chiTiet.Cho_Xa_Ten = Ten(new CommuneModel().GetByDisId(cho.Cho_Huyen).Select(c => new Item { Value = c.code_2004, Text = c.name_vn }), cho.Cho_Xa);
+                chiTiet.Cho_Huyen_Ten = Ten(Under(huyen, cho.Cho_Tinh, code => new DistrictModel().GetByProId(code).Select(d => new Item { Value = d.code_2004, Text = d.name_vn })), cho.Cho_Huyen);
+                chiTiet.Cho_Xa_Ten = Ten(Under(xa, cho.Cho_Huyen, code => new CommuneModel().GetByDisId(code).Select(c => new Item { Value = c.code_2004, Text = c.name_vn })), cho.Cho_Xa);
                 chiTiet.Cho_Hang_Ten = Ten(hang, cho.Cho_Hang);
                 chiTiet.Cho_LoaiHinh_Ten = Ten(loaiHinh, cho.Cho_LoaiHinh);
                 chiTiet.Cho_TinhChatXd_Ten = Ten(tinhChatXd, cho.Cho_TinhChatXd);
